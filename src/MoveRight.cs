@@ -1,0 +1,21 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class MoveRight : MonoBehaviour {
+
+    public Transform TargetPosition;
+
+    // Use this for initialization
+    void Start()
+    {
+        // TargetPosition's world position is used as a local-space destination, reached in 2
+        // seconds.
+        transform.DOLocalMove(new Vector3(TargetPosition.position.x, TargetPosition.position.y, TargetPosition.position.z) , 2);
+
+    }
+
+    // Update is called once per frame
+    void Update () {
+		
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class MoveX : MonoBehaviour {
+    float time;
+
+    // Use this for initialization
+    void Start() {
+
+    }
+
+    // Update is called once per frame
+    void Update() {
+        // Accumulated time since start drives the growing upward speed.
+        time += Time.deltaTime;
+
+        transform.Translate(-transform.right * 1 * Time.deltaTime, Space.Self);
+        // Upward speed grows linearly with elapsed time, e.g. 3 units per second after 3 seconds.
+        transform.Translate(transform.up * 1 * Time.deltaTime *time* 1, Space.Self);
+    }
+}
