@@ -8,9 +8,8 @@ public class MoveRight : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        // TargetPosition's world position is used as a local-space destination, reached in 2
-        // seconds.
-        transform.DOLocalMove(new Vector3(TargetPosition.position.x, TargetPosition.position.y, TargetPosition.position.z) , 2);
+        // TargetPosition's world position is the destination, reached in 2 seconds.
+        transform.DOMove(new Vector3(TargetPosition.position.x, TargetPosition.position.y, TargetPosition.position.z) , 2);
 
     }
 

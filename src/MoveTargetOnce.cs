@@ -5,6 +5,7 @@ public class MoveTargetOnce : MonoBehaviour {
 
     public Transform TargetPosition;
     public float MoveTime;
+    Tweener tweener;
     public Vector3 StarPosition;
 
     // Use this for initialization
@@ -17,12 +18,13 @@ public class MoveTargetOnce : MonoBehaviour {
     void OnEnable()
     {
         // Each enable tweens toward TargetPosition's local coordinates over MoveTime seconds.
-        transform.DOLocalMove(new Vector3(TargetPosition.localPosition.x, TargetPosition.localPosition.y, TargetPosition.localPosition.z), MoveTime);
+        tweener = transform.DOLocalMove(new Vector3(TargetPosition.localPosition.x, TargetPosition.localPosition.y, TargetPosition.localPosition.z), MoveTime);
 
     }
     void OnDisable()
     {
         // Snaps back on disable so the next enable replays the move from the recorded start.
+        tweener.Kill();
         transform.localPosition = StarPosition;
 
     }

@@ -13,8 +13,8 @@ public class MoveX : MonoBehaviour {
         // Accumulated time since start drives the growing upward speed.
         time += Time.deltaTime;
 
-        transform.Translate(-transform.right * 1 * Time.deltaTime, Space.Self);
+        transform.Translate(-Vector3.right * 1 * Time.deltaTime, Space.Self);
         // Upward speed grows linearly with elapsed time, e.g. 3 units per second after 3 seconds.
-        transform.Translate(transform.up * 1 * Time.deltaTime *time* 1, Space.Self);
+        transform.Translate(Vector3.up * 1 * Time.deltaTime *time* 1, Space.Self);
     }
 }

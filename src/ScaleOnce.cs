@@ -20,12 +20,13 @@ public class ScaleOnce : MonoBehaviour
     {
         
         // Every enable scales x and z toward mScale over mScaleTime seconds; y is unchanged.
-        transform.DOScale(new Vector3(mScale, transform.localScale.y, mScale), mScaleTime);
+        tweener = transform.DOScale(new Vector3(mScale, transform.localScale.y, mScale), mScaleTime);
     }
 
     void OnDisable()
     {
         // The scale resets so the next enable animates from the original size.
+        tweener.Kill();
         transform.localScale = OrgScale;
     }
 

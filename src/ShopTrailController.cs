@@ -42,22 +42,24 @@ public class ShopTrailController : MonoBehaviour
         PointL.localPosition = new Vector3( -PointR.transform.localPosition.x, PointL.localPosition.y, PointL.localPosition.z);
 
         //--------------右轨道-----------
-        if (CanBack == false)
+        if (CanBack == false && RightTweener == null)
         {
             // Duration is distance over rate, e.g. from x 0.5 to -0.5 is 1 / 2.5 = 0.4 seconds;
-            // the tween is started again each frame until it completes.
-            PointR.transform.DOLocalMoveX(-RightPlayTargetPoint, Mathf.Abs(PointR.localPosition.x + RightPlayTargetPoint) / RightMoveRate).SetEase(Ease.InOutSine).OnComplete(delegate ()
+            // the next tween starts only once this one has completed.
+            RightTweener = PointR.transform.DOLocalMoveX(-RightPlayTargetPoint, Mathf.Abs(PointR.localPosition.x + RightPlayTargetPoint) / RightMoveRate).SetEase(Ease.InOutSine).OnComplete(delegate ()
             {
                 // On arrival the direction flips toward the positive side.
                 CanBack = true;
+                RightTweener = null;
             });
         }
-        if (CanBack == true)
+        if (CanBack == true && RightTweener == null)
         {
             // Same distance-over-rate timing for the swing back toward positive x.
-            PointR.transform.DOLocalMoveX(RightPlayTargetPoint, Mathf.Abs(PointR.localPosition.x - RightPlayTargetPoint) / RightMoveRate).SetEase(Ease.InOutSine).OnComplete(delegate ()
+            RightTweener = PointR.transform.DOLocalMoveX(RightPlayTargetPoint, Mathf.Abs(PointR.localPosition.x - RightPlayTargetPoint) / RightMoveRate).SetEase(Ease.InOutSine).OnComplete(delegate ()
             {
                 CanBack = false;
+                RightTweener = null;
             });
 
         }

@@ -20,7 +20,7 @@ namespace DG.Tweening
         readonly float duration;
         Vector3 start;
         float elapsed;
-        bool started, paused, complete, autoKill = true;
+        bool started, paused, complete, killed, autoKill = true;
         int loops = 1;
         Ease ease = Ease.OutQuad;
         TweenCallback onComplete;
@@ -41,10 +41,16 @@ namespace DG.Tweening
         public Tweener SetLoops(int loops, LoopType loopType) { this.loops = loops; return this; }
         public Tweener Pause() { paused = true; return this; }
         public Tweener Play() { paused = false; return this; }
+        // Stops the tween where it is; the runner drops it on its next update.
+        public void Kill() { killed = true; }
 
         // Takes the start value on the first update; true once the tween is complete and killed.
         internal bool Advance(float deltaTime)
         {
+            if (killed)
+            {
+                return true;
+            }
             if (paused || complete)
             {
                 return false;
@@ -79,6 +85,9 @@ namespace DG.Tweening
     {
         public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration) =>
             new Tweener(() => target.localPosition, v => target.localPosition = v, endValue, duration);
+
+        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration) =>
+            new Tweener(() => target.position, v => target.position = v, endValue, duration);
 
         public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration) =>
             new Tweener(() => target.localPosition, v => target.localPosition = new Vector3(v.x, target.localPosition.y, target.localPosition.z), new Vector3(endValue, 0, 0), duration);
