@@ -9,7 +9,7 @@ public class MoveRight : MonoBehaviour {
     void Start()
     {
         // TargetPosition's world position is the destination, reached in 2 seconds.
-        transform.DOMove(new Vector3(TargetPosition.position.x, TargetPosition.position.y, TargetPosition.position.z) , 2);
+        transform.DOMove(TargetPosition.position, 2);
 
     }
 

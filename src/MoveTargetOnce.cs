@@ -18,7 +18,7 @@ public class MoveTargetOnce : MonoBehaviour {
     void OnEnable()
     {
         // Each enable tweens toward TargetPosition's local coordinates over MoveTime seconds.
-        tweener = transform.DOLocalMove(new Vector3(TargetPosition.localPosition.x, TargetPosition.localPosition.y, TargetPosition.localPosition.z), MoveTime);
+        tweener = transform.DOLocalMove(TargetPosition.localPosition, MoveTime);
 
     }
     void OnDisable()

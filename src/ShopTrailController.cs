@@ -39,14 +39,14 @@ public class ShopTrailController : MonoBehaviour
         transform.position += Vector3.up * Time.deltaTime * Speed;
 
         // PointL mirrors PointR across local x, so the two trails stay symmetric.
-        PointL.localPosition = new Vector3( -PointR.transform.localPosition.x, PointL.localPosition.y, PointL.localPosition.z);
+        PointL.localPosition = new Vector3( -PointR.localPosition.x, PointL.localPosition.y, PointL.localPosition.z);
 
         //--------------右轨道-----------
         if (CanBack == false && RightTweener == null)
         {
             // Duration is distance over rate, e.g. from x 0.5 to -0.5 is 1 / 2.5 = 0.4 seconds;
             // the next tween starts only once this one has completed.
-            RightTweener = PointR.transform.DOLocalMoveX(-RightPlayTargetPoint, Mathf.Abs(PointR.localPosition.x + RightPlayTargetPoint) / RightMoveRate).SetEase(Ease.InOutSine).OnComplete(delegate ()
+            RightTweener = PointR.DOLocalMoveX(-RightPlayTargetPoint, Mathf.Abs(PointR.localPosition.x + RightPlayTargetPoint) / RightMoveRate).SetEase(Ease.InOutSine).OnComplete(delegate ()
             {
                 // On arrival the direction flips toward the positive side.
                 CanBack = true;
@@ -56,7 +56,7 @@ public class ShopTrailController : MonoBehaviour
         if (CanBack == true && RightTweener == null)
         {
             // Same distance-over-rate timing for the swing back toward positive x.
-            RightTweener = PointR.transform.DOLocalMoveX(RightPlayTargetPoint, Mathf.Abs(PointR.localPosition.x - RightPlayTargetPoint) / RightMoveRate).SetEase(Ease.InOutSine).OnComplete(delegate ()
+            RightTweener = PointR.DOLocalMoveX(RightPlayTargetPoint, Mathf.Abs(PointR.localPosition.x - RightPlayTargetPoint) / RightMoveRate).SetEase(Ease.InOutSine).OnComplete(delegate ()
             {
                 CanBack = false;
                 RightTweener = null;
