@@ -5,7 +5,7 @@ using Xunit;
 // The scripts share static state: one test at a time, each on a scene that the example builds afresh.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class SceneTests
 {
     static Transform Get(string name) => Scenes.Objects.Find(o => o.name == name).transform;
 
