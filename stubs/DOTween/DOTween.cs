@@ -44,7 +44,7 @@ namespace DG.Tweening
         // Stops the tween where it is; the runner drops it on its next update.
         public void Kill() { killed = true; }
 
-        // Takes the start value on the first update; true once the tween is complete and killed.
+        // Takes the start value on the first update; true once the tween is killed, or complete with auto-kill on.
         internal bool Advance(float deltaTime)
         {
             if (killed)
